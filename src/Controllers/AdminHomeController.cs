@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+using myZone.Models;
+
+namespace myZone.Controllers
+{
+    public class AdminHomeController : Controller
+    {
+
+        private IProduct pro;
+        public AdminHomeController(IProduct p)
+        {
+            pro = p;
+        }
+        Database1Entities8 cx = new Database1Entities8();
+
+        #region methods Saving Product and Reading
+
+        [HttpPost]
+        public ActionResult AddProduct(product p)
+        {
+            HttpPostedFileBase image = Request.Files[0];
+            p.image = image.FileName;
+            //upload file db m as image array...! 
+            p.img = new byte[image.ContentLength];
+            image.InputStream.Read(p.img, 0, Convert.ToInt32(image.ContentLength));
+            cx.products.Add(p);
+            cx.SaveChanges();
+            return RedirectToAction("addItem");
+        }
+
+        public ViewResult admin()
+        {
+            return View();
+        }
+
+        public ViewResult addItem()
+        {
+            return View();
+        }
+
+        #endregion
+
+        #region methods for update/delete/viewAll
+        public ActionResult update(int id)
+        {
+            product p=pro.update(id);
+            return View(p);
+        }
+        public ActionResult updateconfirm(product p)
+        {
+            string c = Request["category"];
+            string b = Request["sub_category"];
+            pro.updatecon(p,c,b);
+            return RedirectToAction("admin");
+        }
+        public ViewResult ViewAll()
+        {
+            List<product> p = pro.show();
+            return View(p);
+        }
+        public ViewResult ad()
+        {
+            return View();
+        }
+
+        public ActionResult delete(int id)
+        {
+            pro.delete(id);
+            return RedirectToAction("ViewAll");
+        }
+        #endregion
+
+        #region methods For Dropdown in add item...!
+
+        [HttpPost]
+        public ActionResult save(product p)
+        {
+            string b = Request["Bid"];
+            string c = Request["Cid"];
+            HttpPostedFileBase imgg=null;
+            string fileName = null;
+            for (int i = 0; i < Request.Files.Count; i++)
+            {
+                 imgg = Request.Files[i];
+                 fileName = Path.GetFileName(imgg.FileName);
+                 imgg.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+            }
+            string file = "\\Files\\" + Path.GetFileName(imgg.FileName);
+            pro.save(p,b,c,file);
+            return RedirectToAction("admin");
+        }
+
+        #endregion
+
+        #region Functions For Matching..! ajax functions...!!
+
+        public ActionResult search(int PriceRange)
+        {
+            ViewBag.Range = PriceRange;
+            return View();
+        }
+
+        public JsonResult CheckproductRange(int Range)
+        {
+            return Json(pro.getList(Range), JsonRequestBehavior.AllowGet);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.Entity;
+using System.Web.Http;
+
+namespace myZone.Models
+{
+
+    public class ProductRepository : IProduct
+    {
+        Database1Entities8 db = new Database1Entities8();
+
+        #region save prod... in sub category table
+
+        public void save(product p, string b, string c, string file)
+        {
+            var category = db.categories.First(x => x.name.Equals(c));
+            var br = db.Brands.First(x => x.name == b);
+            p.Cid = category.Id;
+            p.Bid = br.Id;
+            p.image = file;
+            db.products.Add(p);
+            db.SaveChanges();
+        }
+        #endregion
+
+        #region delete product
+        public void delete(int id)
+        {
+            var del = db.products.First(x => x.Id == id);
+            db.products.Remove(del);
+            db.SaveChanges();
+        }
+        #endregion
+
+        #region show all prods in viewpage
+        public List<product> show()
+        {
+            List<product> p = new List<product>();
+            p = db.products.ToList();
+            return p;
+        }
+        #endregion
+
+        #region update and save updated product
+
+        public product update(int id)
+        {
+            var o = db.products.First(x => x.Id == id);
+            return o;
+        }
+
+        public void updatecon(product p, string c, string b)
+        {
+            var i = db.products.First(x => x.Id == p.Id);
+            var cc = db.categories.First(x => x.name == c);
+            var bb = db.Brands.First(x => x.name == b);
+            i.Cid = cc.Id;
+            i.Bid = bb.Id;
+            i.title = p.title;
+            i.price = p.price;
+            db.SaveChanges();
+        }
+        #endregion
+
+        #region method for checking product according to range
+
+        public List<product> getList(int range)
+        {
+            List<product> lis = new List<product>();
+            List<product> li = db.products.ToList();
+            foreach (var item in li)
+            {
+                string p = item.price;
+                p = p.Replace(",", "");
+                p = p.TrimEnd('-');
+                p = p.TrimEnd('/');
+                int a = int.Parse(p);
+                if (a < range || a == range)
+                {
+                    lis.Add(item);
+                }
+            }
+            return lis;
+        }
+
+        #endregion
+    }
+}
