@@ -1,0 +1,1 @@
+<%@ Application Inherits="myZone.MvcApplication" Language="C#" %>
