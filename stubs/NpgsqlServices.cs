@@ -53,9 +53,7 @@ namespace Npgsql
     {
         private static readonly Dictionary<DbExpressionKind, string> operators = new Dictionary<DbExpressionKind, string>
         {
-            { DbExpressionKind.Equals, "=" }, { DbExpressionKind.NotEquals, "<>" }, { DbExpressionKind.LessThan, "<" },
-            { DbExpressionKind.LessThanOrEquals, "<=" }, { DbExpressionKind.GreaterThan, ">" },
-            { DbExpressionKind.GreaterThanOrEquals, ">=" }, { DbExpressionKind.And, "AND" }, { DbExpressionKind.Or, "OR" }
+            { DbExpressionKind.Equals, "=" }, { DbExpressionKind.And, "AND" }, { DbExpressionKind.Or, "OR" }
         };
         public NpgsqlCommand command;
 
@@ -93,7 +91,6 @@ namespace Npgsql
         private string Sql(DbProjectExpression e) => "SELECT " + Columns(e.Projection) + From(e.Input);
         private string Sql(DbLimitExpression e) => Expr(e.Argument) + " LIMIT " + Expr(e.Limit);
         private string Sql(DbNewInstanceExpression e) => "SELECT " + string.Join(", ", e.Arguments.Select(Expr)); // the single row that Any projects from
-        private string Sql(DbElementExpression e) => "(" + Expr(e.Argument) + ")";
         private string Sql(DbIsEmptyExpression e) => "(NOT EXISTS (" + Expr(e.Argument) + "))";
         private string Sql(DbVariableReferenceExpression e) => Quote(e.VariableName);
         private string Sql(DbPropertyExpression e) => Expr(e.Instance) + "." + Quote(e.Property.Name);

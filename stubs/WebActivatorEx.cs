@@ -13,7 +13,7 @@ namespace WebActivatorEx
     {
         public PreApplicationStartMethodAttribute(Type type, string methodName)
         {
-            Method = type.GetMethod(methodName, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            Method = type.GetMethod(methodName);
         }
 
         public MethodInfo Method { get; private set; }

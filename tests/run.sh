@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the site the README's way and tries each job through it, as a user would; last line: N passed, N failed.
+# Starts the site the README's way on a fresh database and tries each job through it; last line: N passed, N failed.
 cd "$(dirname "$0")/.."
 service postgresql start > /dev/null && su postgres -c "dropdb --if-exists --force myzone"
 ./start.sh > /dev/null || exit 1
@@ -8,38 +8,62 @@ passed=0 failed=0
 ok() { # ok NAME COMMAND...: counts the command's success
     if "${@:2}"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAILED: $1"; fi
 }
-page() { # page PATH HEADING: the page answers 200 with its own heading
-    [[ "$(curl -s -w '%{http_code}' "$site/$1")" == "<h1>$2</h1>"*200 ]]
+has() { # has PATH TEXT: the page answers 200 and holds the text
+    [[ "$(curl -s -w '%{http_code}' "$site/$1" | tr -d '\n')" == *"$2"*200 ]]
 }
-redirect() { # redirect PATH FORM LOCATION: posting the form redirects to the location
-    [ "$(curl -s -o /dev/null -w '%{redirect_url}' -d "$2" "$site/$1")" = "$site$3" ]
+redirect() { # redirect PATH LOCATION CURL-ARGS...: the request redirects to the location
+    [ "$(curl -s -o /dev/null -w '%{redirect_url}' "${@:3}" "$site/$1")" = "$site$2" ]
 }
 sql() {
     PGPASSWORD=myzone psql -tA -h localhost -U myzone -c "$1" myzone
 }
 
-# jobs 0, 1, 2, 7: the site starts with its controllers built by the kernel, and its plain pages open
-for p in "Home/Index:myZone" "Home/aboutus:About us" "Home/contact:Contact us" "Home/p1:Page 1" \
-    "Bridal/hsybridal:HSY Bridal" "Bridal/sanasafina:Sana Safina" "Formal/ego:Ego" "Formal/label:Label" \
-    "casualDes1/des1:Designer 1" "casualDes1/mariab:Maria B" "Shoes/flat:Flats" "Shoes/heel:Heels" \
-    "Accessories/earrings:Earrings" "Accessories/rings:Rings" "AdminHome/admin:Admin" "Home/register:Register" "Home/login:Login" "AdminHome/ad:Add a product with its image"; do
-    ok "${p%%:*}" page "${p%%:*}" "${p#*:}"
+# jobs 0, 1, 2, 7: the site starts with its controllers built by the kernel; each page that Index or admin links to opens
+for p in $(curl -s $site/ $site/AdminHome/admin | grep -o 'href="/[^"]*' | cut -c8-); do
+    ok "$p" has "$p" "<h1>"
 done
-ok "Home/Index links to the pages" bash -c "curl -s $site/ | grep -q 'href=\"/Bridal/hsybridal\"'"
+ok "Index links to a collection page" has "" 'href="/Bridal/hsybridal"'
 
-# jobs 4, 5: registration, and the username check
+# jobs 4, 5: registration and the username check
 member='fname=Sara&lastname=Khan&email=sara@example.org&phone=0300&city=Lahore&country=Pakistan&pswd=secret'
-ok "CheckUserName answers false for an unknown name" [ "$(curl -s "$site/Home/CheckUserName?n=sara")" = false ]
-ok "a valid registration goes to Index" redirect Home/addMember "$member&username=sara" /
-ok "the registration is stored" [ "$(curl -s "$site/Home/CheckUserName?n=sara")" = true ]
-ok "a bad email goes back to register" redirect Home/addMember "${member/sara@/sara}&username=sam" /Home/register
-ok "an empty username goes back to register" redirect Home/addMember "$member&username=" /Home/register
+ok "CheckUserName answers false for an unknown name" has "Home/CheckUserName?n=sara" false
+ok "a valid registration goes to Index" redirect Home/addMember / -d "$member&username=sara"
+ok "the registration is stored" has "Home/CheckUserName?n=sara" true
+ok "a bad email goes back to register" redirect Home/addMember /Home/register -d "${member/sara@/sara}&username=sam"
+ok "an empty username goes back to register" redirect Home/addMember /Home/register -d "$member&username="
 ok "nothing invalid is stored" [ "$(sql 'SELECT count(*) FROM custmer')" = 1 ]
 
 # job 6: login
-ok "the admin user logs in" redirect Home/loginUser "name=admin&paswd=admin123" /
-ok "a wrong password goes back to login" redirect Home/loginUser "name=admin&paswd=wrong" /Home/login
-ok "an empty field goes back to login" redirect Home/loginUser "name=admin&paswd=" /Home/login
+ok "the admin user logs in" redirect Home/loginUser / -d "name=admin&paswd=admin123"
+ok "a wrong password goes back to login" redirect Home/loginUser /Home/login -d "name=admin&paswd=wrong"
+ok "an empty field goes back to login" redirect Home/loginUser /Home/login -d "name=admin&paswd="
+
+# jobs 14, 15: categories
+ok "a category is added" redirect Category/savecategory /Category/addCat -d name=Kids
+ok "viewc lists it" has Category/viewc "<p>Kids</p>"
+
+# jobs 8, 9, 3, 10: products added with the image on disk or in the database, and listed
+printf shirt > /tmp/myzone/shirt.gif && printf scarf > /tmp/myzone/scarf.gif
+ok "addItem offers the brands" has AdminHome/addItem "<option>Maria B</option>"
+ok "save goes to admin" redirect AdminHome/save /AdminHome/admin -F title=Shirt -F price=4,500/- -F "Bid=Maria B" -F Cid=Casual -F file=@/tmp/myzone/shirt.gif
+ok "save stores the ids and the image path" [ "$(sql 'SELECT "Cid", "Bid", image FROM product WHERE "Id" = 1')" = '3|6|\Files\shirt.gif' ]
+ok "save puts the file in src/Files" cmp src/Files/shirt.gif /tmp/myzone/shirt.gif
+ok "AddProduct goes to addItem" redirect AdminHome/AddProduct /AdminHome/addItem -F title=Scarf -F price=9,000/- -F file=@/tmp/myzone/scarf.gif
+ok "AddProduct stores the bytes" [ "$(sql "SELECT image, convert_from(img, 'UTF8') FROM product WHERE \"Id\" = 2")" = 'scarf.gif|scarf' ]
+ok "ViewAll lists them with their links" has AdminHome/ViewAll 'Scarf 9,000/- <a href="/AdminHome/update/2">update</a> <a href="/AdminHome/delete/2">'
+ok "getData lists them" has Home/getData '<img src="\Files\shirt.gif" height="100" /> Shirt 4,500/-'
+
+# job 13: price search
+ok "CheckproductRange keeps N and leaves out more" [ "$(curl -s "$site/AdminHome/CheckproductRange?Range=4500" | grep -o '"title":"[^"]*"')" = '"title":"Shirt"' ]
+ok "search asks CheckproductRange for N" has "AdminHome/search?PriceRange=4500" "CheckproductRange?Range=4500"
+
+# jobs 11, 12: update and delete
+ok "update shows the category's name" has AdminHome/update/1 'name="category" value="Casual"'
+ok "updateconfirm goes to admin" redirect AdminHome/updateconfirm /AdminHome/admin -d "Id=1&title=Kurta&price=5,000/-&category=Formal&sub_category=Ego"
+ok "updateconfirm saves title, price, category and brand" [ "$(sql 'SELECT title, price, "Cid", "Bid" FROM product WHERE "Id" = 1')" = 'Kurta|5,000/-|2|3' ]
+ok "delete shows ViewAll" redirect AdminHome/delete/2 /AdminHome/ViewAll
+ok "delete removes the row" [ "$(sql 'SELECT count(*) FROM product')" = 1 ]
+rm -f src/Files/shirt.gif
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

@@ -87,7 +87,7 @@ namespace myZone.Controllers
             {
                  imgg = Request.Files[i];
                  fileName = Path.GetFileName(imgg.FileName);
-                 imgg.SaveAs(Server.MapPath("~\\Files\\" + fileName));
+                 imgg.SaveAs(Server.MapPath("~/Files/" + fileName));
             }
             string file = "\\Files\\" + Path.GetFileName(imgg.FileName);
             pro.save(p,b,c,file);
