@@ -71,8 +71,6 @@ namespace Npgsql
 
         private string Value(DbModificationClause c) => Expr(((DbSetClause)c).Value);
 
-        private string Returning(DbExpression row) => row == null ? "" : " RETURNING " + Columns(row);
-
         private string From(DbExpressionBinding b) => " FROM (" + Expr(b.Expression) + ") AS " + Quote(b.VariableName);
 
         // a row's values, each named as the row names it
@@ -81,9 +79,9 @@ namespace Npgsql
 
         private string Sql(DbQueryCommandTree t) => Expr(t.Query);
         private string Sql(DbInsertCommandTree t) => "INSERT INTO " + Target(t.Target) + " (" + string.Join(", ", t.SetClauses.Select(Column)) +
-            ") VALUES (" + string.Join(", ", t.SetClauses.Select(Value)) + ")" + Returning(t.Returning);
+            ") VALUES (" + string.Join(", ", t.SetClauses.Select(Value)) + ") RETURNING " + Columns(t.Returning);
         private string Sql(DbUpdateCommandTree t) => "UPDATE " + Target(t.Target) + " SET " +
-            string.Join(", ", t.SetClauses.Select(c => Column(c) + " = " + Value(c))) + " WHERE " + Expr(t.Predicate) + Returning(t.Returning);
+            string.Join(", ", t.SetClauses.Select(c => Column(c) + " = " + Value(c))) + " WHERE " + Expr(t.Predicate);
         private string Sql(DbDeleteCommandTree t) => "DELETE FROM " + Target(t.Target) + " WHERE " + Expr(t.Predicate);
 
         private string Sql(DbScanExpression e) => "SELECT * FROM " + Table(e.Target);
