@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts myZone on http://127.0.0.1:8080/ (fastcgi-mono-server4 behind nginx), building it first when needed,
+# Starts myZone on http://127.0.0.1:8080/ (fastcgi-mono-server4 behind nginx), after building it,
 # and PostgreSQL, where it creates the database from src/App_Data/schema.sql when it is missing.
 set -e
 cd "$(dirname "$0")"
