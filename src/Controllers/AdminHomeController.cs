@@ -7,6 +7,7 @@ using myZone.Models;
 
 namespace myZone.Controllers
 {
+    [Authorize]
     public class AdminHomeController : Controller
     {
 
@@ -87,9 +88,11 @@ namespace myZone.Controllers
             {
                  imgg = Request.Files[i];
                  fileName = Path.GetFileName(imgg.FileName);
+                 if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" }, Path.GetExtension(fileName).ToLower()) < 0)
+                     return RedirectToAction("addItem");
                  imgg.SaveAs(Server.MapPath("~/Files/" + fileName));
             }
-            string file = "\\Files\\" + Path.GetFileName(imgg.FileName);
+            string file = "\\Files\\" + Path.GetFileName(imgg?.FileName);
             pro.save(p,b,c,file);
             return RedirectToAction("admin");
         }

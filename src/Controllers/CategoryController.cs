@@ -6,6 +6,7 @@ using myZone.Models;
 
 namespace myZone.Controllers
 {
+    [Authorize]
     public class CategoryController : Controller
     {
         private ICategory cat;

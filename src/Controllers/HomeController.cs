@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web;
+using System.Web.Helpers;
 using System.Web.Mvc;
 using System.Web.Security;
 using System.Data.Entity.Core;
@@ -60,9 +61,10 @@ namespace myZone.Controllers
         {
             if (ModelState.IsValid)
             {
-                bool isValid = cx.users.Any(x => x.name == u.name && x.paswd == u.paswd);
+                bool isValid = cx.users.Where(x => x.name == u.name).AsEnumerable().Any(x => Crypto.VerifyHashedPassword(x.paswd, u.paswd));
                 if (isValid)
                 {
+                    FormsAuthentication.SetAuthCookie(u.name, false);
                     return RedirectToAction("Index");
                 }
             }
@@ -82,6 +84,7 @@ namespace myZone.Controllers
         {
             if (ModelState.IsValid)
             {
+                u.pswd = Crypto.HashPassword(u.pswd);
                 i.save(u);
                 return RedirectToAction("Index");
             }

@@ -27,9 +27,11 @@ namespace myZone.Models
         #region save new user
         public void save(custmer u)
         {
-            var cont = new Database1Entities8();
-            cont.custmers.Add(u);
-            cont.SaveChanges();
+            using (var cont = new Database1Entities8())
+            {
+                cont.custmers.Add(u);
+                cont.SaveChanges();
+            }
         }
         #endregion
     }
