@@ -27,7 +27,7 @@ namespace myZone.Controllers
             p.image = image.FileName;
             //upload file db m as image array...! 
             p.img = new byte[image.ContentLength];
-            image.InputStream.Read(p.img, 0, Convert.ToInt32(image.ContentLength));
+            image.InputStream.Read(p.img, 0, image.ContentLength);
             cx.products.Add(p);
             cx.SaveChanges();
             return RedirectToAction("addItem");
@@ -48,8 +48,7 @@ namespace myZone.Controllers
         #region methods for update/delete/viewAll
         public ActionResult update(int id)
         {
-            product p=pro.update(id);
-            return View(p);
+            return View(pro.update(id));
         }
         public ActionResult updateconfirm(product p)
         {
@@ -60,8 +59,7 @@ namespace myZone.Controllers
         }
         public ViewResult ViewAll()
         {
-            List<product> p = pro.show();
-            return View(p);
+            return View(pro.show());
         }
         public ViewResult ad()
         {

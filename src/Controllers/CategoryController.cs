@@ -32,8 +32,7 @@ namespace myZone.Controllers
         #region show categories...
         public ViewResult viewc()
         {
-            List<category> c=cat.show();
-            return View(c);
+            return View(cat.show());
         }
         public ActionResult Index()
         {

@@ -75,8 +75,7 @@ namespace myZone.Controllers
         public JsonResult CheckUserName()
         {
             string userName = Request["n"];
-            bool result = false;
-            result = cx.custmers.Any(x => x.username.Equals(userName));
+            bool result = cx.custmers.Any(x => x.username.Equals(userName));
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 

@@ -16,9 +16,7 @@ namespace myZone.Models
 
         public List<category> show()
         {
-            List<category> c = new List<category>();
-            c = db.categories.ToList();
-            return c;
+            return db.categories.ToList();
         }
     }
 }

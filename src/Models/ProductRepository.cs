@@ -37,9 +37,7 @@ namespace myZone.Models
         #region show all prods in viewpage
         public List<product> show()
         {
-            List<product> p = new List<product>();
-            p = db.products.ToList();
-            return p;
+            return db.products.ToList();
         }
         #endregion
 
@@ -47,8 +45,7 @@ namespace myZone.Models
 
         public product update(int id)
         {
-            var o = db.products.First(x => x.Id == id);
-            return o;
+            return db.products.First(x => x.Id == id);
         }
 
         public void updatecon(product p, string c, string b)
