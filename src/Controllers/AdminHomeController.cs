@@ -80,17 +80,17 @@ namespace myZone.Controllers
         {
             string b = Request["Bid"];
             string c = Request["Cid"];
-            HttpPostedFileBase imgg=null;
+            HttpPostedFileBase image=null;
             string fileName = null;
             for (int i = 0; i < Request.Files.Count; i++)
             {
-                 imgg = Request.Files[i];
-                 fileName = Path.GetFileName(imgg.FileName);
+                 image = Request.Files[i];
+                 fileName = Path.GetFileName(image.FileName);
                  if (Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" }, Path.GetExtension(fileName).ToLower()) < 0)
                      return RedirectToAction("addItem");
-                 imgg.SaveAs(Server.MapPath("~/Files/" + fileName));
+                 image.SaveAs(Server.MapPath("~/Files/" + fileName));
             }
-            string file = "\\Files\\" + Path.GetFileName(imgg?.FileName);
+            string file = "\\Files\\" + Path.GetFileName(image?.FileName);
             pro.save(p,b,c,file);
             return RedirectToAction("admin");
         }

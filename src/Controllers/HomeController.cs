@@ -14,12 +14,12 @@ namespace myZone.Controllers
     public class HomeController : Controller
     {
 
-        private Iuser i;
-        private IProduct p;
-        public HomeController(Iuser a, IProduct pi)
+        private Iuser members;
+        private IProduct pro;
+        public HomeController(Iuser u, IProduct p)
         {
-            i = a;
-            p = pi;
+            members = u;
+            pro = p;
 
         }
 
@@ -84,7 +84,7 @@ namespace myZone.Controllers
             if (ModelState.IsValid)
             {
                 u.pswd = Crypto.HashPassword(u.pswd);
-                i.save(u);
+                members.save(u);
                 return RedirectToAction("Index");
             }
             return RedirectToAction("register");

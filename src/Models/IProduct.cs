@@ -6,7 +6,7 @@ namespace myZone.Models
 {
     public interface IProduct
     {
-        void save(product p,string b, string s,string file);
+        void save(product p,string b, string c,string file);
         void delete(int id);
         List<product> show();
         product update(int id);

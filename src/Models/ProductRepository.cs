@@ -50,13 +50,13 @@ namespace myZone.Models
 
         public void updatecon(product p, string c, string b)
         {
-            var i = db.products.First(x => x.Id == p.Id);
+            var item = db.products.First(x => x.Id == p.Id);
             var cc = db.categories.First(x => x.name == c);
             var bb = db.Brands.First(x => x.name == b);
-            i.Cid = cc.Id;
-            i.Bid = bb.Id;
-            i.title = p.title;
-            i.price = p.price;
+            item.Cid = cc.Id;
+            item.Bid = bb.Id;
+            item.title = p.title;
+            item.price = p.price;
             db.SaveChanges();
         }
         #endregion
