@@ -19,18 +19,18 @@ sql() {
     PGPASSWORD=myzone psql -tA -h localhost -U myzone -c "$1" myzone
 }
 
-# job 6: login
+# login
 ok "the admin user logs in" redirect Home/loginUser / -d "name=admin&paswd=admin123"
 ok "a wrong password goes back to login" redirect Home/loginUser /Home/login -d "name=admin&paswd=wrong"
 ok "an empty field goes back to login" redirect Home/loginUser /Home/login -d "name=admin&paswd="
 
-# jobs 0, 1, 2, 7: the site starts with its controllers built by the kernel; each page that Index or admin links to opens
+# the site starts with its controllers built by the kernel; each page that Index or admin links to opens
 for p in $(curl -s $site/ $site/AdminHome/admin | grep -o 'href="/[^"]*' | cut -c8-); do
     ok "$p" has "$p" "<h1>"
 done
 ok "Index links to a collection page" has "" 'href="/Bridal/hsybridal"'
 
-# jobs 4, 5: registration and the username check
+# registration and the username check
 member='fname=Sara&lastname=Khan&email=sara@example.org&phone=0300&city=Lahore&country=Pakistan&pswd=secret'
 ok "CheckUserName answers false for an unknown name" has "Home/CheckUserName?n=sara" false
 ok "a valid registration goes to Index" redirect Home/addMember / -d "$member&username=sara"
@@ -39,11 +39,11 @@ ok "a bad email goes back to register" redirect Home/addMember /Home/register -d
 ok "an empty username goes back to register" redirect Home/addMember /Home/register -d "$member&username="
 ok "nothing invalid is stored, and no password as typed" [ "$(sql "SELECT count(*), bool_and(pswd <> 'secret') FROM custmer")" = 1\|t ]
 
-# jobs 14, 15: categories
+# categories
 ok "a category is added" redirect Category/savecategory /Category/addCat -d name=Kids
 ok "viewc lists it" has Category/viewc "<p>Kids</p>"
 
-# jobs 8, 9, 3, 10: products added with the image on disk or in the database, and listed
+# products added with the image on disk or in the database, and listed
 printf shirt > /tmp/myzone/shirt.gif && printf scarf > /tmp/myzone/scarf.gif
 ok "addItem offers the brands" has AdminHome/addItem "<option>Maria B</option>"
 ok "save goes to admin" redirect AdminHome/save /AdminHome/admin -F title=Shirt -F price=4,500/- -F "Bid=Maria B" -F Cid=Casual -F file=@/tmp/myzone/shirt.gif
@@ -55,11 +55,11 @@ ok "AddProduct stores the bytes" [ "$(sql "SELECT image, convert_from(img, 'UTF8
 ok "ViewAll lists them with their links" has AdminHome/ViewAll 'Scarf 9,000/- <a href="/AdminHome/update/2">update</a> <a href="/AdminHome/delete/2">'
 ok "getData lists them" has Home/getData '<img src="\Files\shirt.gif" height="100" /> Shirt 4,500/-'
 
-# job 13: price search
+# price search
 ok "CheckproductRange keeps N and leaves out more" [ "$(curl -s "$site/AdminHome/CheckproductRange?Range=4500" | grep -o '"title":"[^"]*"')" = '"title":"Shirt"' ]
 ok "search asks CheckproductRange for N" has "AdminHome/search?PriceRange=4500" "CheckproductRange?Range=4500"
 
-# jobs 11, 12: update and delete
+# update and delete
 ok "update shows the category's name" has AdminHome/update/1 'name="category" value="Casual"'
 ok "updateconfirm goes to admin" redirect AdminHome/updateconfirm /AdminHome/admin -d "Id=1&title=Kurta&price=5,000/-&category=Formal&sub_category=Ego"
 ok "updateconfirm saves title, price, category and brand" [ "$(sql 'SELECT title, price, "Cid", "Bid" FROM product WHERE "Id" = 1')" = 'Kurta|5,000/-|2|3' ]
